@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Podder.Model;
 using Infragistics.Windows.Controls;
-using Infragistics.Windows.DataPresenter;
 
 namespace Podder.VelneVex.Views {
     /// <summary>
@@ -99,6 +98,41 @@ namespace Podder.VelneVex.Views {
             btnAddPodcast.IsEnabled = true;
         }
 
+        private void AutoDetectFeedUrlOnClipboard_CanExecute(object sender, CanExecuteRoutedEventArgs e) {
+            e.CanExecute = _dataSource != null && FeedUrlOnClipboard != null;
+        }
+
+        private void AutoDetectFeedUrlOnClipboard_Executed(object sender, ExecutedRoutedEventArgs e) {
+            if (_dataSource != null) {
+                _dataSource.Podcasts.NewPodcastInfo.FeedUrl = FeedUrlOnClipboard;
+            }
+        }
+
+        private void AddPodcast_CanExecute(object sender, CanExecuteRoutedEventArgs e) {
+            e.CanExecute = _dataSource != null && !string.IsNullOrEmpty(_dataSource.Podcasts.NewPodcastInfo.FeedUrl);
+        }
+
+        /// <summary>
+        /// On success "Podcast added" shows and OnPodcastAdded runs once it has faded; when the
+        /// feed cannot be read the dialog asks "Try again?" and tells what failed.
+        /// </summary>
+        private void AddPodcast_Executed(object sender, ExecutedRoutedEventArgs e) {
+            if (_dataSource == null) {
+                return;
+            }
+
+            string feedUrl = _dataSource.Podcasts.NewPodcastInfo.FeedUrl;
+            try {
+                _dataSource.Podcasts.AddNewPodcast();
+            } catch (System.Exception ex) {
+                txtFeedError.Text = "Could not read the podcast feed at " + feedUrl;
+                txtStatusMessage.Text = ex.Message;
+                ((System.Windows.Media.Animation.Storyboard)FindResource("OpenTryAgainDialog")).Begin(this);
+                return;
+            }
+            ((System.Windows.Media.Animation.Storyboard)FindResource("PodcastAddedAnimation")).Begin(this);
+        }
+
         private void btnCarouselNavPrev_Click(object sender, RoutedEventArgs e) {
             PodcastsCarousel.ScrollInfo.LineUp();
         }
@@ -145,6 +179,18 @@ namespace Podder.VelneVex.Views {
                 Rect rAddPodcastHitTestArea = new Rect(0, 0, grpAddPodcast.ActualWidth, grpAddPodcast.ActualHeight);
                 Rect rAddPodcastButtonHitTestArea = new Rect(0, 0, btnAddPodcast.ActualWidth, btnAddPodcast.ActualHeight);
                 return (rAddPodcastHitTestArea.Contains(ptAddPodcastArea) || rAddPodcastButtonHitTestArea.Contains(ptAddPodcastButton));
+            }
+        }
+
+        /// <summary>
+        /// The clipboard's text when it is an absolute http or https URL, else null.
+        /// </summary>
+        private static string FeedUrlOnClipboard {
+            get {
+                string text = Clipboard.ContainsText() ? Clipboard.GetText().Trim() : null;
+                System.Uri uri;
+                return System.Uri.TryCreate(text, System.UriKind.Absolute, out uri)
+                    && (uri.Scheme == System.Uri.UriSchemeHttp || uri.Scheme == System.Uri.UriSchemeHttps) ? text : null;
             }
         }
        
