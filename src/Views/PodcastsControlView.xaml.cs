@@ -24,7 +24,7 @@ namespace Podder.VelneVex.Views {
                 // microsoft workaround to carousels scroll wheel bug
                 // http://social.msdn.microsoft.com/Forums/en/wpf/thread/7b1f7f1c-bbc9-4aeb-b573-be7c0e3cd86d
                 PodcastsCarousel.ScrollInfo.SetHorizontalOffset(
-                    (double)PodcastsCarousel.SelectedIndex);
+                    PodcastsCarousel.SelectedIndex);
             };
 
             PodcastsCarousel.PreviewKeyDown += PodcastsCarousel_PreviewKeyDown;
